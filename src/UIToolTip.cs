@@ -27,13 +27,13 @@ public class UIToolTip : MonoBehaviour
 
 		tPointerEnter.eventID = EventTriggerType.PointerEnter;
 
-		tPointerEnter.callback.AddListener((PointerEventData) => OnEnter());
+		tPointerEnter.callback.AddListener((eventData) => OnEnter());
 
 		EventTrigger.Entry tPointerExit = new EventTrigger.Entry();
 
 		tPointerExit.eventID = EventTriggerType.PointerExit;
 
-		tPointerExit.callback.AddListener((IPointerExitHandler) => OnExit());
+		tPointerExit.callback.AddListener((eventData) => OnExit());
 
 		// Adds a fresh EventTrigger; the triggers below are registered on whichever EventTrigger
 		// GetComponent returns first.
